@@ -1,0 +1,279 @@
+using System;
+using CsGL.OpenGL;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace Telsavan.View
+{
+    public partial class OpenGLView : CsGL.OpenGL.OpenGLControl
+    {
+        /// <summary>
+        /// One sphere to draw: its centre, a palette colour byte, and the sphere's radius and slice
+        /// count.
+        /// </summary>
+        public class PointDz
+        {
+            public float x;
+            public float y;
+            public float z;
+
+            public byte color;
+            public double radius;
+            public int slices;
+        }
+
+        /// <summary>
+        /// Scene extents. maxX, maxY and maxZ are voxel counts along each axis, max is the largest
+        /// of them, and start/width give the drawing box (-4 to 4 from ViewManager).
+        /// </summary>
+        public class Dz
+        {
+            public PointDz[] points;
+
+            public float maxX;
+            public float maxY;
+            public float maxZ;
+
+            public float max;
+            public float width;
+
+            public float max_width;
+
+            public float start;
+        }
+
+        Dz m_dzs = null;
+
+        public OpenGLView()
+        {
+            this.Dock = DockStyle.Fill;
+            this.Visible = true;
+        }
+
+        /// <summary>
+        /// Reshape does nothing while m_dzs is null, so the data must be stored before the
+        /// projection is rebuilt.
+        /// </summary>
+        public void SetData(Dz dzs)
+        {
+            m_dzs = dzs;
+            Reshape();
+            UpdateData();
+        }
+
+        public void UpdateData()
+        {
+            Invalidate();
+        }
+        void DrawAllSphere()
+        {
+            if (m_dzs != null && m_dzs.points != null && m_dzs.points.Length > 0)
+            {
+                foreach (PointDz p in m_dzs.points)
+                {
+                    RenderSphere(p.x, p.y, p.z, p.color, p.radius, p.slices);
+                }
+            }
+        }
+        /// <summary>
+        /// Clears both buffers on every frame, because depth testing is enabled in InitGLContext.
+        /// </summary>
+        public override void glDraw()
+        {
+           
+            OpenGL.glClear(OpenGL.GL_COLOR_BUFFER_BIT | OpenGL.GL_DEPTH_BUFFER_BIT);
+
+            DrawAllSphere();
+
+            OpenGL.glFlush();
+        }
+
+        //重定义初始化图形上下文
+        protected override void InitGLContext()
+        {
+            //颜色设定
+
+            float[] light_diffuse = { 1.0f, 1.0f, 1.0f, 1.0f };
+            float[] light_position = { 0.0f, 0.0f, 0.0f, 1.0f };
+
+            //1 光照
+            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_AMBIENT, light_diffuse);
+            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_DIFFUSE, light_position);
+
+            OpenGL.glEnable(OpenGL.GL_LIGHT0);
+            OpenGL.glEnable(OpenGL.GL_LIGHTING);
+            OpenGL.glEnable(OpenGL.GL_DEPTH_TEST);
+
+            OpenGL.glClearColor(0.5f, 0.5f, 0.5f, 1.0f);
+
+            this.MouseMove += new MouseEventHandler(OpenGLBase_MouseMove);
+            this.MouseDown += new MouseEventHandler(OpenGLBase_MouseDown);
+            this.MouseUp += new MouseEventHandler(Control3D_MouseUp);
+        }
+
+        void Control3D_MouseUp(object sender, MouseEventArgs e)
+        {
+            m_isButtonDown = false;
+        }
+
+        void OpenGLBase_MouseDown(object sender, MouseEventArgs e)
+        {
+            m_lastPoint = e.Location;
+            m_isButtonDown = true;
+        }
+
+        /// <summary>
+        /// MaxMouseMove / 80 is 1, so both drag values are clamped to [-1, 1]. RenderSphere
+        /// multiplies them by 80, which caps rotation at ±80 degrees.
+        /// </summary>
+        const int MaxMouseMove = 80;
+
+        float m_moveValueX;
+        float m_moveValueY;
+
+        Point m_lastPoint;
+        bool m_isButtonDown;
+
+        void OpenGLBase_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (m_isButtonDown && e.Button==MouseButtons.Left)
+            {
+                int dx = e.Location.X;
+                int x = m_lastPoint.X;
+
+                // A 200-pixel drag adds 1.0, which is 80 degrees of rotation.
+                m_moveValueX += (dx - x) / 200.0f;
+                if (m_moveValueX < -MaxMouseMove / 80.0f)
+                {
+                    m_moveValueX = -MaxMouseMove / 80.0f;
+                }
+                else if (m_moveValueX > MaxMouseMove / 80.0f)
+                {
+                    m_moveValueX = MaxMouseMove / 80.0f;
+                }
+
+                int dy = e.Location.Y;
+                int y = m_lastPoint.Y;
+
+                m_moveValueY += (dy - y) / 200.0f;
+                if (m_moveValueY < -MaxMouseMove / 80.0f)
+                {
+                    m_moveValueY = -MaxMouseMove / 80.0f;
+                }
+                else if (m_moveValueY > MaxMouseMove / 80.0f)
+                {
+                    m_moveValueY = MaxMouseMove / 80.0f;
+                }
+
+                // Each move event adds only the distance since the previous event.
+                m_lastPoint = e.Location;
+                // The camera distance depends on the rotation, so the projection has to be rebuilt
+                // before the redraw.
+                Reshape();
+
+                this.Invalidate();
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+
+            Reshape();
+        }
+
+        void Reshape()
+        {
+            Reshape(this.Width, this.Height);
+        }
+
+        void Reshape(int width, int height)
+        {
+            if (m_dzs != null)
+            {
+                OpenGL.glViewport(0, 0, width, height);
+
+                OpenGL.glMatrixMode(OpenGL.GL_PROJECTION);
+                OpenGL.glLoadIdentity();
+
+                double left = m_dzs.start;
+                double right = (m_dzs.start + m_dzs.width);
+                double bottom = left;
+                double top = right;
+
+                // Widens the longer window axis so voxels keep their aspect ratio. For example,
+                // 400×200 gives x -8..8 and y -4..4, which becomes -2..2 and -1..1 at the near
+                // plane after the /4.
+                if (width <= height)
+                {
+                    bottom = bottom * height / width;
+                    top = top * height / width;
+                }
+                else
+                {
+                    left = left * width / height;
+                    right = right * width / height;
+                }
+                
+                OpenGL.glFrustum(left / 4, right / 4, bottom / 4, top / 4, 1.0, 100.0);
+
+                OpenGL.glMatrixMode(OpenGL.GL_MODELVIEW);
+                OpenGL.glLoadIdentity();
+
+                // Base camera distance. For an 8×8×8 cube: 5 + 8/8 * 8/2 = 9.
+                double zz = 5.0 + m_dzs.maxZ / m_dzs.max * m_dzs.width / 2;
+
+                double dxx = 0;
+                double dyy = 0;
+
+                if (width > height)
+                {
+                    // For a cube whose extents are all equal and a square window, both terms are
+                    // 0, so zz stays at 9.
+                    dxx = m_dzs.width / 2f * (m_dzs.max / m_dzs.maxX * width / height - 1);
+                    dyy = m_dzs.width / 2f * (1 - m_dzs.maxY / m_dzs.max);
+                }
+                else
+                {
+                    dyy = m_dzs.width / 2f * (m_dzs.max / m_dzs.maxY * height / width - 1);
+                    dxx = m_dzs.width / 2f * (1 - m_dzs.maxX / m_dzs.max);
+                }
+
+                zz -= Math.Min(dxx, dyy);
+
+                // Moves the camera back as the cube turns so the diagonal stays in view. At full
+                // rotation on an 8-cube: (sqrt(128) - 8) / 8 * 4 ≈ 1.66, so zz ≈ 10.66.
+                dxx = Math.Abs(m_moveValueX) * (Math.Sqrt((m_dzs.maxX) * (m_dzs.maxX) + (m_dzs.maxZ) * (m_dzs.maxZ)) - (m_dzs.maxZ)) / (m_dzs.max) * (m_dzs.width) / 2;
+                dyy = Math.Abs(m_moveValueY) * (Math.Sqrt((m_dzs.maxY) * (m_dzs.maxY) + (m_dzs.maxZ) * (m_dzs.maxZ)) - (m_dzs.maxZ)) / (m_dzs.max) * (m_dzs.width) / 2;
+
+                zz += Math.Max(dxx, dyy);
+
+                // The camera sits on negative z looking toward the origin, so +x appears on the
+                // left. ViewManager negates x to compensate.
+                GLU.gluLookAt(0.0, 0.0, -zz,
+                  0, 0, 0,
+                  0.0, 1, 0.0);
+            }
+        }
+
+        /// <summary>
+        /// Rotating before translating turns every sphere about the origin, which is the cube's
+        /// centre. Push and pop leave the camera matrix unchanged for the next sphere.
+        /// </summary>
+        void RenderSphere(float x, float y, float z, byte color, double radius, int slices)
+        {
+            OpenGL.glPushMatrix();
+
+            OpenGL.glRotatef(MaxMouseMove * m_moveValueX, 0, 1, 0);
+            OpenGL.glRotatef(MaxMouseMove * m_moveValueY, -1, 0, 0);
+
+            OpenGL.glTranslatef(x, y, z);
+
+            GL.glMaterialfv(OpenGL.GL_FRONT, OpenGL.GL_AMBIENT, ByteToColorF(color));
+            
+            GLUT.glutSolidSphere(radius, slices, slices);
+
+            OpenGL.glPopMatrix();
+        }
+    }
+}
