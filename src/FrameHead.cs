@@ -51,6 +51,48 @@ namespace Telsavan
         public List<FrameCartoonElement> ele = new List<FrameCartoonElement>();
     }
     [Serializable]
+    public class FrameCartoonProperty
+    {
+    }
+    [Serializable]
+    public class FrameCartoonElement
+    {
+    }
+    [Serializable]
+    public class FrameHead
+    {
+        public void Clear()
+        {
+        }
+    }
+    [Serializable]
+    public class FrameResource
+    {
+        public void Clear()
+        {
+        }
+    }
+    [Serializable]
+    public class FrameIndex
+    {
+        public void Clear()
+        {
+        }
+    }
+    [Serializable]
+    public class FrameControl
+    {
+        public SourceList<FrameCartoon> m_cartoon = new SourceList<FrameCartoon>();
+
+        /// <summary>
+        /// Empties the list in place, as CartoonManager keeps a reference to it.
+        /// </summary>
+        public void Clear()
+        {
+            m_cartoon.Clear();
+        }
+    }
+    [Serializable]
     public class FrameConfig
     {
         public void Clear()

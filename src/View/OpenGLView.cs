@@ -257,6 +257,15 @@ namespace Telsavan.View
         }
 
         /// <summary>
+        /// RGBA for glMaterialfv from a voxel byte: bits 4-5 red, 2-3 green, 0-1 blue, each level
+        /// 0..3 scaled to 0..1; so 48 is full red.
+        /// </summary>
+        public static float[] ByteToColorF(byte color)
+        {
+            return new float[] { ((color >> 4) & 3) / 3f, ((color >> 2) & 3) / 3f, (color & 3) / 3f, 1f };
+        }
+
+        /// <summary>
         /// Rotating before translating turns every sphere about the origin, which is the cube's
         /// centre. Push and pop leave the camera matrix unchanged for the next sphere.
         /// </summary>
