@@ -88,7 +88,8 @@ public class JobTests : IDisposable
     }
 
     /// <summary>
-    /// Acts on the first open window that act accepts, such as a modal one that a menu item opens.
+    /// Acts on the first open window that act accepts, such as a modal one that a menu item opens,
+    /// then closes the newest window; gives up after ten seconds.
     /// </summary>
     private static void WhenOpen(Func<Form, bool> act)
     {
@@ -105,6 +106,19 @@ public class JobTests : IDisposable
             }
         };
         timer.Start();
+    }
+
+    private static void Answer(DialogResult answer)
+    {
+        WhenOpen(delegate(Form f)
+        {
+            if (f.Text != "Tip")
+            {
+                return false;
+            }
+            f.DialogResult = answer;
+            return true;
+        });
     }
 
     private string[] Nodes()
@@ -154,17 +168,16 @@ public class JobTests : IDisposable
     public void Delete_NoKeepsTheCartoon_YesRemovesItAndEmptiesTheEditor()
     {
         AddCartoons(2);
-        Raise(m_tree, typeof(Control), "OnDoubleClick", EventArgs.Empty);
         m_tree.SelectedNode = m_tree.Nodes[0];
         Raise(m_tree, typeof(Control), "OnDoubleClick", EventArgs.Empty);
         Label name = Find<ControlEdit>(m_form).Controls.OfType<Label>().First(l => l.Text == "Cartoon");
 
-        WhenOpen(f => f.Text == "Tip" && (f.DialogResult = DialogResult.No) != DialogResult.None);
+        Answer(DialogResult.No);
         Choose(m_tree.Nodes[0], "Delete");
         Assert.Equal(new[] { "Cartoon", "Cartoon_1" }, ListNames());
         Assert.True(name.Visible);
 
-        WhenOpen(f => f.Text == "Tip" && (f.DialogResult = DialogResult.Yes) != DialogResult.None);
+        Answer(DialogResult.Yes);
         Choose(m_tree.Nodes[0], "Delete");
         Assert.Equal(new[] { "Cartoon_1" }, ListNames());
         Assert.Equal(ListNames(), Nodes());
