@@ -97,8 +97,8 @@ namespace Telsavan.View
             float[] light_position = { 0.0f, 0.0f, 0.0f, 1.0f };
 
             //1 光照
-            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_AMBIENT, light_diffuse);
-            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_DIFFUSE, light_position);
+            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_DIFFUSE, light_diffuse);
+            GL.glLightfv(OpenGL.GL_LIGHT0, OpenGL.GL_POSITION, light_position);
 
             OpenGL.glEnable(OpenGL.GL_LIGHT0);
             OpenGL.glEnable(OpenGL.GL_LIGHTING);
@@ -278,7 +278,7 @@ namespace Telsavan.View
 
             OpenGL.glTranslatef(x, y, z);
 
-            GL.glMaterialfv(OpenGL.GL_FRONT, OpenGL.GL_AMBIENT, ByteToColorF(color));
+            GL.glMaterialfv(OpenGL.GL_FRONT, OpenGL.GL_AMBIENT_AND_DIFFUSE, ByteToColorF(color));
             
             GLUT.glutSolidSphere(radius, slices, slices);
 

@@ -14,8 +14,9 @@ namespace CsGL.OpenGL
         public const uint GL_FRONT = 0x0404;
         public const uint GL_LIGHTING = 0x0B50;
         public const uint GL_DEPTH_TEST = 0x0B71;
-        public const uint GL_AMBIENT = 0x1200;
         public const uint GL_DIFFUSE = 0x1201;
+        public const uint GL_POSITION = 0x1203;
+        public const uint GL_AMBIENT_AND_DIFFUSE = 0x1602;
         public const uint GL_MODELVIEW = 0x1700;
         public const uint GL_PROJECTION = 0x1701;
         public const uint GL_LIGHT0 = 0x4000;

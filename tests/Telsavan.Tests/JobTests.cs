@@ -334,6 +334,28 @@ public class JobTests : IDisposable
     }
 
     [Fact]
+    public void View_ShadesALitVoxelInItsColour()
+    {
+        Form form = new Form();
+        form.ClientSize = new Size(300, 300);
+        IView view = new ViewManager();
+        view.InitializeGraphics(form);
+        view.SetPoint(0, 0, 0, true);
+        form.Show();
+        view.UpdateGraph();
+        Application.DoEvents();
+
+        Bitmap shot = new Bitmap(300, 300);
+        Graphics.FromImage(shot).CopyFromScreen(form.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+        form.Dispose();
+        var red = Enumerable.Range(0, 300 * 300).Select(i => shot.GetPixel(i % 300, i / 300)).Where(c => c.R > c.G + 20).ToArray();
+
+        Assert.NotEmpty(red);
+        Assert.True(red.Max(c => c.R) > 200 && red.Max(c => c.G) < 20, "lit in its own colour");
+        Assert.True(red.Max(c => c.R) - red.Min(c => c.R) > 60, "brighter facing the light than at the rim");
+    }
+
+    [Fact]
     public void ByteToColorF_SplitsTheLowSixBitsIntoRedGreenBlue()
     {
         Assert.Equal(new[] { 1f, 0f, 0f, 1f }, OpenGLView.ByteToColorF(48));
