@@ -116,10 +116,7 @@ namespace Telsavan
 
             if (select != null)
             {
-                string s = select.Text;
-                FrameCartoon obj = m_list.Find(s);
-
-                m_editControl.ShowEditor(obj);
+                m_editControl.ShowEditor(m_list.Find(select.Text));
             }
         }
 

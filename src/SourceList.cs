@@ -146,7 +146,7 @@ namespace Telsavan
             {
                 return false;
             }
-            MyObject t = (MyObject)Find(oldName);
+            MyObject t = Find(oldName);
 
             // Fails if the old name is missing or the new name is taken; renaming to the same name
             // also fails, as it is found.
@@ -176,7 +176,7 @@ namespace Telsavan
                 // "A" next to an existing "A" gives e.g. "Cartoon_1".
                 for (int i = 1; i < 99999; i++)
                 {
-                    string s = obj.DefaultName + (i == 0 ? "" : "_" + i);
+                    string s = obj.DefaultName + "_" + i;
                     if (Find(s) == null)
                     {
                         obj.Name = s;
