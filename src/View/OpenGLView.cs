@@ -11,7 +11,7 @@ namespace Telsavan.View
         /// One sphere to draw: its centre, a palette colour byte, and the sphere's radius and slice
         /// count.
         /// </summary>
-        public class PointDz
+        public class Sphere
         {
             public float x;
             public float y;
@@ -26,9 +26,9 @@ namespace Telsavan.View
         /// Scene extents. maxX, maxY and maxZ are voxel counts along each axis, max is the largest
         /// of them, and start/width give the drawing box (-4 to 4 from ViewManager).
         /// </summary>
-        public class Dz
+        public class Scene
         {
-            public PointDz[] points;
+            public Sphere[] points;
 
             public float maxX;
             public float maxY;
@@ -42,7 +42,7 @@ namespace Telsavan.View
             public float start;
         }
 
-        Dz m_dzs = null;
+        Scene m_scene = null;
 
         public OpenGLView()
         {
@@ -51,12 +51,12 @@ namespace Telsavan.View
         }
 
         /// <summary>
-        /// Reshape does nothing while m_dzs is null, so the data must be stored before the
+        /// Reshape does nothing while m_scene is null, so the data must be stored before the
         /// projection is rebuilt.
         /// </summary>
-        public void SetData(Dz dzs)
+        public void SetData(Scene scene)
         {
-            m_dzs = dzs;
+            m_scene = scene;
             Reshape();
             UpdateData();
         }
@@ -67,9 +67,9 @@ namespace Telsavan.View
         }
         void DrawAllSphere()
         {
-            if (m_dzs != null && m_dzs.points != null && m_dzs.points.Length > 0)
+            if (m_scene != null && m_scene.points != null && m_scene.points.Length > 0)
             {
-                foreach (PointDz p in m_dzs.points)
+                foreach (Sphere p in m_scene.points)
                 {
                     RenderSphere(p.x, p.y, p.z, p.color, p.radius, p.slices);
                 }
@@ -106,17 +106,17 @@ namespace Telsavan.View
 
             OpenGL.glClearColor(0.5f, 0.5f, 0.5f, 1.0f);
 
-            this.MouseMove += new MouseEventHandler(OpenGLBase_MouseMove);
-            this.MouseDown += new MouseEventHandler(OpenGLBase_MouseDown);
-            this.MouseUp += new MouseEventHandler(Control3D_MouseUp);
+            this.MouseMove += new MouseEventHandler(OpenGLView_MouseMove);
+            this.MouseDown += new MouseEventHandler(OpenGLView_MouseDown);
+            this.MouseUp += new MouseEventHandler(OpenGLView_MouseUp);
         }
 
-        void Control3D_MouseUp(object sender, MouseEventArgs e)
+        void OpenGLView_MouseUp(object sender, MouseEventArgs e)
         {
             m_isButtonDown = false;
         }
 
-        void OpenGLBase_MouseDown(object sender, MouseEventArgs e)
+        void OpenGLView_MouseDown(object sender, MouseEventArgs e)
         {
             m_lastPoint = e.Location;
             m_isButtonDown = true;
@@ -134,15 +134,12 @@ namespace Telsavan.View
         Point m_lastPoint;
         bool m_isButtonDown;
 
-        void OpenGLBase_MouseMove(object sender, MouseEventArgs e)
+        void OpenGLView_MouseMove(object sender, MouseEventArgs e)
         {
             if (m_isButtonDown && e.Button==MouseButtons.Left)
             {
-                int dx = e.Location.X;
-                int x = m_lastPoint.X;
-
                 // A 200-pixel drag adds 1.0, which is 80 degrees of rotation.
-                m_moveValueX += (dx - x) / 200.0f;
+                m_moveValueX += (e.Location.X - m_lastPoint.X) / 200.0f;
                 if (m_moveValueX < -MaxMouseMove / 80.0f)
                 {
                     m_moveValueX = -MaxMouseMove / 80.0f;
@@ -152,10 +149,7 @@ namespace Telsavan.View
                     m_moveValueX = MaxMouseMove / 80.0f;
                 }
 
-                int dy = e.Location.Y;
-                int y = m_lastPoint.Y;
-
-                m_moveValueY += (dy - y) / 200.0f;
+                m_moveValueY += (e.Location.Y - m_lastPoint.Y) / 200.0f;
                 if (m_moveValueY < -MaxMouseMove / 80.0f)
                 {
                     m_moveValueY = -MaxMouseMove / 80.0f;
@@ -189,15 +183,15 @@ namespace Telsavan.View
 
         void Reshape(int width, int height)
         {
-            if (m_dzs != null)
+            if (m_scene != null)
             {
                 OpenGL.glViewport(0, 0, width, height);
 
                 OpenGL.glMatrixMode(OpenGL.GL_PROJECTION);
                 OpenGL.glLoadIdentity();
 
-                double left = m_dzs.start;
-                double right = (m_dzs.start + m_dzs.width);
+                double left = m_scene.start;
+                double right = (m_scene.start + m_scene.width);
                 double bottom = left;
                 double top = right;
 
@@ -221,7 +215,7 @@ namespace Telsavan.View
                 OpenGL.glLoadIdentity();
 
                 // Base camera distance. For an 8×8×8 cube: 5 + 8/8 * 8/2 = 9.
-                double zz = 5.0 + m_dzs.maxZ / m_dzs.max * m_dzs.width / 2;
+                double distance = 5.0 + m_scene.maxZ / m_scene.max * m_scene.width / 2;
 
                 double dxx = 0;
                 double dyy = 0;
@@ -229,28 +223,28 @@ namespace Telsavan.View
                 if (width > height)
                 {
                     // For a cube whose extents are all equal and a square window, both terms are
-                    // 0, so zz stays at 9.
-                    dxx = m_dzs.width / 2f * (m_dzs.max / m_dzs.maxX * width / height - 1);
-                    dyy = m_dzs.width / 2f * (1 - m_dzs.maxY / m_dzs.max);
+                    // 0, so distance stays at 9.
+                    dxx = m_scene.width / 2f * (m_scene.max / m_scene.maxX * width / height - 1);
+                    dyy = m_scene.width / 2f * (1 - m_scene.maxY / m_scene.max);
                 }
                 else
                 {
-                    dyy = m_dzs.width / 2f * (m_dzs.max / m_dzs.maxY * height / width - 1);
-                    dxx = m_dzs.width / 2f * (1 - m_dzs.maxX / m_dzs.max);
+                    dyy = m_scene.width / 2f * (m_scene.max / m_scene.maxY * height / width - 1);
+                    dxx = m_scene.width / 2f * (1 - m_scene.maxX / m_scene.max);
                 }
 
-                zz -= Math.Min(dxx, dyy);
+                distance -= Math.Min(dxx, dyy);
 
                 // Moves the camera back as the cube turns so the diagonal stays in view. At full
-                // rotation on an 8-cube: (sqrt(128) - 8) / 8 * 4 ≈ 1.66, so zz ≈ 10.66.
-                dxx = Math.Abs(m_moveValueX) * (Math.Sqrt((m_dzs.maxX) * (m_dzs.maxX) + (m_dzs.maxZ) * (m_dzs.maxZ)) - (m_dzs.maxZ)) / (m_dzs.max) * (m_dzs.width) / 2;
-                dyy = Math.Abs(m_moveValueY) * (Math.Sqrt((m_dzs.maxY) * (m_dzs.maxY) + (m_dzs.maxZ) * (m_dzs.maxZ)) - (m_dzs.maxZ)) / (m_dzs.max) * (m_dzs.width) / 2;
+                // rotation on an 8-cube: (sqrt(128) - 8) / 8 * 4 ≈ 1.66, so distance ≈ 10.66.
+                dxx = Math.Abs(m_moveValueX) * (Math.Sqrt((m_scene.maxX) * (m_scene.maxX) + (m_scene.maxZ) * (m_scene.maxZ)) - (m_scene.maxZ)) / (m_scene.max) * (m_scene.width) / 2;
+                dyy = Math.Abs(m_moveValueY) * (Math.Sqrt((m_scene.maxY) * (m_scene.maxY) + (m_scene.maxZ) * (m_scene.maxZ)) - (m_scene.maxZ)) / (m_scene.max) * (m_scene.width) / 2;
 
-                zz += Math.Max(dxx, dyy);
+                distance += Math.Max(dxx, dyy);
 
                 // The camera sits on negative z looking toward the origin, so +x appears on the
                 // left. ViewManager negates x to compensate.
-                GLU.gluLookAt(0.0, 0.0, -zz,
+                GLU.gluLookAt(0.0, 0.0, -distance,
                   0, 0, 0,
                   0.0, 1, 0.0);
             }

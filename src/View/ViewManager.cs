@@ -56,10 +56,10 @@ namespace Telsavan.View
                 ResetSize(8, 8, 8);
             }
 
-            public GraphData(int log, int height, int width)
+            public GraphData(int length, int height, int width)
             {
                
-                ResetSize(log, height, width);
+                ResetSize(length, height, width);
             }
 
             /// <summary>
@@ -67,9 +67,9 @@ namespace Telsavan.View
             /// first call all sizes are 0, so the copy is skipped. For example, shrinking 8×8×8 to
             /// 4×8×8 keeps the first 4 cells along Long.
             /// </summary>
-            public void ResetSize(int log, int height, int width)
+            public void ResetSize(int length, int height, int width)
             {
-                int tl = m_long > log ? log : m_long;
+                int tl = m_long > length ? length : m_long;
                 int th = m_height > height ? height : m_height;
                 int tw = m_width > width ? width : m_width;
 
@@ -77,14 +77,12 @@ namespace Telsavan.View
                 int tempLong = m_long;
                 int tempwh = m_height * m_long;
 
-                m_long = log;
+                m_long = length;
                 m_width = width;
                 m_height = height;
                
-                int bi = m_long * m_width * m_height;
-
                 m_buff = null;
-                m_buff = new byte[bi];
+                m_buff = new byte[m_long * m_width * m_height];
 
                 if (tl * th * tw > 0 && buff != null)
                 {
@@ -174,8 +172,8 @@ namespace Telsavan.View
                 ResetLocation(0, 0, 0);
             }
 
-            public SolidData(int x, int y, int z, int log, int height, int width)
-                : base(log, height, width)
+            public SolidData(int x, int y, int z, int length, int height, int width)
+                : base(length, height, width)
             {         
                 ResetLocation(x, y, z);
             }
@@ -193,7 +191,7 @@ namespace Telsavan.View
         private Control m_parentControl;
         private OpenGLView m_opengl;
 
-        private OpenGLView.Dz m_dzs;
+        private OpenGLView.Scene m_scene;
 
         private ViewManager.SolidData m_data;
 
@@ -334,23 +332,23 @@ namespace Telsavan.View
                 maxZ = z;
             }
 
-            int zz = maxX - minX;
+            int length = maxX - minX;
             int height = maxY - minY;
 
             int width = maxZ - minZ;
 
-            maxWidth = zz > width ? zz : width;
+            maxWidth = length > width ? length : width;
             maxWidth = height > maxWidth ? height : maxWidth;
 
             // maxWidth > 1 keeps the (maxWidth - 1) divisors below nonzero.
-            if (zz > 0 && width > 0 && height > 0 && maxWidth > 1)
+            if (length > 0 && width > 0 && height > 0 && maxWidth > 1)
             {
                 m_sphereRadius = 2f / maxWidth;
                 m_slices = 256 / maxWidth;
 
-                m_dzs = new OpenGLView.Dz();
+                m_scene = new OpenGLView.Scene();
 
-                List<OpenGLView.PointDz> list = new List<OpenGLView.PointDz>();
+                List<OpenGLView.Sphere> list = new List<OpenGLView.Sphere>();
 
                 for (int zIndex = 0; zIndex < m_data.Width; zIndex++)
                 {
@@ -358,12 +356,12 @@ namespace Telsavan.View
                     {
                         for (int x0 = 0; x0 < m_data.Long; x0++)
                         {
-                            OpenGLView.PointDz tmp = new OpenGLView.PointDz();
+                            OpenGLView.Sphere tmp = new OpenGLView.Sphere();
 
                             // Spreads indices over -4..4. With maxWidth 8, x0 = 0 gives 4 and x0 =
                             // 7 gives -4 (negated, see the camera in OpenGLView). The centring
                             // term uses integer division.
-                            tmp.x = -m_start - m_width * (x0 + m_data.X + (maxWidth - zz) / 2) / (maxWidth - 1);
+                            tmp.x = -m_start - m_width * (x0 + m_data.X + (maxWidth - length) / 2) / (maxWidth - 1);
                             tmp.y = m_start + m_width * (y0 + m_data.Y + (maxWidth - height) / 2) / (maxWidth - 1);
                             tmp.z = m_start + m_width * (zIndex + m_data.Z + (maxWidth - width) / 2) / (maxWidth - 1);
 
@@ -374,17 +372,17 @@ namespace Telsavan.View
 
                 // Point order matches the buffer: zIndex*Long*Height + y0*Long + x0, the same
                 // layout SetPoint uses.
-                m_dzs.points = list.ToArray();
-                m_dzs.start = m_start;
-                m_dzs.width = m_width;
+                m_scene.points = list.ToArray();
+                m_scene.start = m_start;
+                m_scene.width = m_width;
 
-                m_dzs.max_width = maxWidth;
+                m_scene.max_width = maxWidth;
 
-                m_dzs.maxX = zz;
-                m_dzs.maxY = height;
-                m_dzs.maxZ = width;
+                m_scene.maxX = length;
+                m_scene.maxY = height;
+                m_scene.maxZ = width;
 
-                m_dzs.max = maxWidth;
+                m_scene.max = maxWidth;
 
                 UpdateGraph();
             }
@@ -397,13 +395,13 @@ namespace Telsavan.View
         /// </summary>
         public void UpdateGraph()
         {
-            if (m_dzs != null)
+            if (m_scene != null)
             {
                 int index = 0;
 
                 foreach (byte color in m_data.Buff)
                 {
-                    OpenGLView.PointDz tmp = m_dzs.points[index];
+                    OpenGLView.Sphere tmp = m_scene.points[index];
 
                     // Any of the low six bits marks a voxel as lit. Unlit voxels become small
                     // two-slice dots.
@@ -423,7 +421,7 @@ namespace Telsavan.View
                 }
 
                 // Rebuilds the projection and schedules a redraw.
-                m_opengl.SetData(m_dzs);
+                m_opengl.SetData(m_scene);
             }
         }
     }
