@@ -10,10 +10,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of the main window, driven as a user drives them: the tree's mouse and key events,
-/// the tree's menu and the modal windows that it opens.
+/// What a user does in the main window, driven as a user drives it: the tree's mouse and key
+/// events, the tree's menu and the modal windows that it opens.
 /// </summary>
-public class JobTests : IDisposable
+public class EditorTests : IDisposable
 {
     private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -21,7 +21,7 @@ public class JobTests : IDisposable
     private TreeView m_tree;
     private SourceList<FrameCartoon> m_list = AllResourceSet.Control.m_cartoon;
 
-    public JobTests()
+    public EditorTests()
     {
         AllResourceSet.Clear();
         Config.IsChanged = false;
