@@ -75,7 +75,7 @@ namespace Telsavan.View
 
                 byte[] buff = m_buff;
                 int tempLong = m_long;
-                int tempwh = m_height * m_long;
+                int tempLongHeight = m_height * m_long;
 
                 m_long = length;
                 m_width = width;
@@ -92,7 +92,7 @@ namespace Telsavan.View
                         {
                             for (int x = 0; x < tw; x++)
                             {
-                                m_buff[z + y * m_long + x * (m_long * m_height)] = buff[z + y * tempLong + x * tempwh];
+                                m_buff[z + y * m_long + x * (m_long * m_height)] = buff[z + y * tempLong + x * tempLongHeight];
                             }
                         }
                     }
